@@ -631,7 +631,7 @@ public sealed class DataBuilder : TypeModel
         if(obj == default(global::Data.UserData)) { obj = new global::Data.UserData(); ProtoReader.NoteObject(obj, reader); }
         return obj;
     }
-    protected internal override void Serialize(int key, object value, ProtoWriter writer)
+    protected override void Serialize(int key, object value, ProtoWriter writer)
     {
         switch(key)
         {
@@ -643,7 +643,7 @@ public sealed class DataBuilder : TypeModel
             case 5: Write((global::Data.UserData)value, writer); break;
         }
     }
-    protected internal override object Deserialize(int key, object value, ProtoReader reader)
+    protected override object Deserialize(int key, object value, ProtoReader reader)
     {
         switch(key)
         {

@@ -1,0 +1,10 @@
+namespace Data
+{
+    public class BoardCondition
+    {
+        public int[] color;
+        public int[] startColor;
+        public int[] starScore;
+        public int moveCount;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Data
+{
+    public class Root
+    {
+        public UserData userdata;
+        public Package[] packages;
+    }
+}

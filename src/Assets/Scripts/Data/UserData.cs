@@ -1,0 +1,7 @@
+namespace Data
+{
+    public class UserData
+    {
+        public string key;
+    }
+}
